@@ -1,0 +1,188 @@
+// A plain stand-in for the Unity engine, which can't run here: only the members that src/ calls, and
+// the few fields that the host (example/) sets and reads. It holds state; it renders, plays and
+// simulates nothing.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine {
+	public class Object {
+		public virtual string name { get; set; }
+		public bool destroyed;
+
+		public static void Destroy (Object obj){
+			obj.destroyed = true;
+		}
+	}
+
+	public class GameObject : Object {
+		public bool active = true;
+		public Transform transform;
+		public List<Component> components = new List<Component>();
+
+		public GameObject (string name){
+			this.name = name;
+			transform = AddComponent<Transform>();
+		}
+
+		public Renderer renderer { get { return GetComponent(typeof(Renderer)) as Renderer; } }
+		public Animation animation { get { return GetComponent(typeof(Animation)) as Animation; } }
+		public AudioSource audio { get { return GetComponent(typeof(AudioSource)) as AudioSource; } }
+		public Collider collider { get { return GetComponent(typeof(Collider)) as Collider; } }
+
+		public void SetActive (bool value){
+			active = value;
+		}
+
+		public Component GetComponent (Type type){
+			return components.Find(type.IsInstanceOfType);
+		}
+
+		public T AddComponent<T> () where T : Component, new(){
+			var component = new T { gameObject = this };
+			components.Add(component);
+			return component;
+		}
+	}
+
+	public class Component : Object {
+		public GameObject gameObject;
+
+		public override string name { get { return gameObject.name; } }
+		public Transform transform { get { return gameObject.transform; } }
+		public Collider collider { get { return gameObject.collider; } }
+		public AudioSource audio { get { return gameObject.audio; } }
+	}
+
+	public class Behaviour : Component {
+		public bool enabled = true;
+	}
+
+	public class MonoBehaviour : Behaviour {
+		public static void print (object message){
+			Console.WriteLine(message);
+		}
+	}
+
+	public class Collider : Component {
+		public bool enabled = true;
+	}
+
+	public struct Vector3 {
+		public float x, y, z;
+		public static readonly Vector3 zero;
+
+		public Vector3 (float x, float y, float z){
+			this.x = x;
+			this.y = y;
+			this.z = z;
+		}
+
+		public override string ToString (){
+			return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z);
+		}
+	}
+
+	public class Transform : Component {
+		public Vector3 position;
+		public Vector3 forward = new Vector3(0, 0, 1);
+
+		public void LookAt (Vector3 point){
+			float x = point.x - position.x, y = point.y - position.y, z = point.z - position.z;
+			var length = (float)Math.Sqrt(x*x + y*y + z*z);
+			if ( length > 0 ) {
+				forward = new Vector3(x/length, y/length, z/length);
+			}
+		}
+	}
+
+	public struct Color {
+		public float a;
+	}
+
+	public class Material {
+		public Color color;
+	}
+
+	public class Renderer : Component {
+		public Material[] materials = { new Material() };
+	}
+
+	public class AudioSource : Behaviour {
+		public bool isPlaying;
+		public float volume = 1;
+
+		public void Play (){
+			isPlaying = true;
+		}
+	}
+
+	public enum QueueMode { CompleteOthers }
+
+	public class AnimationState {
+		public string name;
+		public float speed = 1;
+		public float time;
+	}
+
+	public class Animation : Behaviour, IEnumerable {
+		public List<AnimationState> states = new List<AnimationState>();
+		public string playing, queued;
+
+		public void Play (string clip){
+			playing = clip;
+		}
+
+		public void PlayQueued (string clip, QueueMode mode){
+			queued = clip;
+		}
+
+		public IEnumerator GetEnumerator (){
+			return states.GetEnumerator();
+		}
+	}
+
+	public static class Time {
+		public static float deltaTime;
+	}
+
+	public enum KeyCode { None, J }
+
+	public static class Input {
+		public static KeyCode down;
+
+		public static bool GetKeyDown (KeyCode key){
+			return key == down;
+		}
+	}
+
+	public static class RenderSettings {
+		public static float fogDensity;
+	}
+
+	public static class Application {
+		public static string levelToLoad;
+
+		public static void LoadLevel (string name){
+			levelToLoad = name;
+		}
+	}
+}
+
+namespace UnityEngine.UI {
+	public class Graphic : MonoBehaviour {
+		public float alpha = 1;
+
+		public void CrossFadeAlpha (float alpha, float duration, bool ignoreTimeScale){
+			this.alpha = alpha;
+		}
+	}
+
+	public class Image : Graphic {
+		public float fillAmount;
+	}
+
+	public class Text : Graphic {
+		public string text;
+	}
+}
