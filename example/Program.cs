@@ -1,6 +1,4 @@
-// Does the engine's part for the scripts of src/: builds each level's objects as the editor would wire
-// them, runs Start, Update and the trigger messages frame by frame, plays the gaze pointer and keys,
-// and loads the level that a script asks for.
+// Does the engine's part for src/: builds each level as the editor would wire it, and runs and loads it.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -9,11 +7,11 @@ using UnityEngine.UI;
 public class Level {
 	public const float frameTime = 0.02f;
 	public string name;
-	public List<GameObject> objects = new List<GameObject>();
+	public List<GameObject> objects = new();
 	public GameObject passeioRoot, ambientSound, passeio, hotspots, hotspot, freeMode, instrucoes, controles, baleia, gatilho, objeto, catcher, flecha, backPanel;
-	HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>(), buttons = new HashSet<MonoBehaviour>();
-	List<GameObject[]> touching = new List<GameObject[]>();
-	HashSet<string> logged = new HashSet<string>();
+	HashSet<MonoBehaviour> started = new(), buttons = new();
+	List<GameObject[]> touching = new();
+	HashSet<string> logged = new();
 	MonoBehaviour gazed;
 
 	public Level (string name){
@@ -41,7 +39,7 @@ public class Level {
 		hotspot.AddComponent<AudioSource>();
 		var spot = hotspot.AddComponent<HotSpot>();
 		spot.ring = new Image();
-		spot.titulo = "A baleia-jubarte";
+		spot.titulo = "Baleia";
 		spot.tituloCanvas = new Text();
 		var ui = hotspot.AddComponent<HotSpotUI>();
 		ui.image = new Image();
@@ -56,7 +54,6 @@ public class Level {
 		Button<ResetButton>(controles).ring = new Image();
 		var ok = Button<OkButton>(instrucoes);
 		ok.ring = new Image();
-		ok.passeio = passeio;
 		ok.painel = instrucoes;
 		ok.controles = controles;
 		freeMode = Make("9_freemode");
@@ -109,8 +106,9 @@ public class Level {
 		return objects.SelectMany(go => go.components).OfType<T>().First();
 	}
 
-	public Level Frame (){
+	public Level Frame (KeyCode key = KeyCode.None){
 		Time.deltaTime = frameTime;
+		Input.down = key;
 		foreach (var pair in touching) {
 			Send(pair[0], pair[1], "OnTriggerStay");
 		}
@@ -124,7 +122,6 @@ public class Level {
 				}
 			}
 		}
-		Input.down = KeyCode.None;
 		return Application.levelToLoad == null ? this : new Level(Application.levelToLoad);
 	}
 
@@ -134,11 +131,6 @@ public class Level {
 			level = level.Frame();
 		}
 		return level;
-	}
-
-	public Level Press (KeyCode key){
-		Input.down = key;
-		return Frame();
 	}
 
 	public void Gaze (MonoBehaviour target, string method = null){
@@ -176,7 +168,7 @@ public class Level {
 		}
 	}
 
-	// As Unity does, a script's exception is reported, once here, and the frame goes on.
+	// As in Unity, a script's exception is reported, here once, and the frame goes on.
 	void Call (MonoBehaviour script, string method, Collider other = null){
 		var m = script.GetType().GetMethod(method);
 		try {
@@ -189,84 +181,70 @@ public class Level {
 		}
 	}
 
-	string Speeds (){
-		return string.Join(" ", passeioRoot.animation.states.Select(state => state.speed.ToString("0.00")));
-	}
-
-	static void Say (string line){
-		System.Console.WriteLine(line);
+	static void Say (string line, Level level){
+		System.Console.WriteLine(line + "; speeds " + string.Join(" ", level.passeioRoot.animation.states.Select(state => state.speed.ToString("0.0"))));
 	}
 
 	public static void Main (){
-		var level = new Level("Start").Frame();
+		var level = new Level("Start").Run(3.5f);
 		var app = level.Get<StartApp>();
-		var hidden = app.instructText.alpha;
-		level = level.Run(3.5f);
-		var faded = (app.logo.alpha, app.instructText.alpha);
+		var shown = app.instructText.alpha;
 		var name = level.Run(8.4f).name;
 		level = level.Run(0.2f);
-		Say($"1 splash: instructions {hidden}; logo, instructions {faded} at 3.5 s, instructions {app.instructText.alpha} and {name} at 11.9 s, {level.name} at 12.1 s");
+		Say($"1 splash: logo {app.logo.alpha}, instructions {shown} at 3.5 s, {app.instructText.alpha} at 11.9 s; {name}, then {level.name}", level);
 
 		var start = level.Get<StartExperience>();
 		var tour = level.passeioRoot.animation;
 		level.Gaze(start);
-		level.Run(2.6f);
-		var fog = RenderSettings.fogDensity;
 		level.Run(1);
+		level.Gaze(start);
+		var empty = start.ring.fillAmount;
+		level.Run(3.6f);
 		level.LookAway();
-		Say($"2 start: tour plays {tour.playing} then {tour.queued}, panel {start.panel.alpha}, backPanel {level.backPanel.active}, fog {fog:0.0000} then {RenderSettings.fogDensity:0.0000}");
+		Say($"2 start: ring {empty} looked away, then {tour.playing}, {tour.queued}, panel {start.panel.alpha}, backPanel {level.backPanel.active}, fog {RenderSettings.fogDensity:0.0000}", level);
 
 		var spot = level.Get<HotSpot>();
-		Say($"3 hotspot: {spot.tituloCanvas.text}, ring {spot.ring.fillAmount:0.00} alpha {spot.ring.alpha}");
-
+		var ui = level.Get<HotSpotUI>().image;
+		var ambient = level.ambientSound.audio;
 		level.Meet(level.passeio, level.hotspot);
 		level.Run(1);
-		Say($"4 narration: speeds {level.Speeds()}, ambient {level.ambientSound.audio.volume:0.00}; 5 panel {level.Get<HotSpotUI>().image.alpha}");
+		Say($"3 hotspot {spot.tituloCanvas.text}: ring {spot.ring.fillAmount:0.0}, alpha {spot.ring.alpha}; 4 narration: ambient {ambient.volume:0.00}; 5 panel {ui.alpha}", level);
 		level.hotspot.audio.isPlaying = false;
 		level.Run(1);
-		Say($"4 ended: speeds {level.Speeds()}, ambient {level.ambientSound.audio.volume:0.00}; 5 panel {level.Get<HotSpotUI>().image.alpha}");
 		level.Part(level.passeio, level.hotspot);
+		Say($"4 ended: ambient {ambient.volume:0.00}; 5 panel {ui.alpha}", level);
 
+		var material = level.baleia.renderer.materials[0];
 		level.Meet(level.passeio, level.baleia);
 		level.Run(1);
-		var whale = (level.baleia.animation.playing, level.baleia.renderer.materials[0].color.a);
+		var whale = (level.baleia.animation.playing, material.color.a);
 		level.Part(level.passeio, level.baleia);
 		level.Run(1);
-		Say($"10, 11 whale: {whale} inside, then {(level.baleia.animation.playing, level.baleia.renderer.materials[0].color.a)}");
-
 		level.Meet(level.passeio, level.gatilho);
 		level.Part(level.passeio, level.gatilho);
 		level.Run(2.9f);
-		var shown = level.objeto.active;
+		var near = level.objeto.active;
 		level.Run(0.2f);
-		Say($"12 object shown {shown} 2.9 s after leaving, {level.objeto.active} at 3.1 s");
-
 		level.Meet(level.flecha, level.catcher);
-		level.Press(KeyCode.J);
-		Say($"13 flecha destroyed {level.flecha.destroyed}; 14 J: tour time {tour.states[0].time}");
-
+		level.Frame(KeyCode.J);
 		level.passeio.transform.position = new Vector3(10, 0, 10);
 		level.Frame();
-		Say($"15 hotspot faces {level.hotspot.transform.forward}, toward the moved rig");
+		Say($"10, 11 whale {whale}, then {(level.baleia.animation.playing, material.color.a)}; 12 object {near} at 2.9 s, {level.objeto.active} at 3.1 s; 13 destroyed {level.flecha.destroyed}; 14 J: time {tour.states[0].time}; 15 hotspot faces x {level.hotspot.transform.forward.x}", level);
 
 		level.Meet(level.passeio, level.freeMode);
-		Say($"6 free ride: narration {level.freeMode.audio.isPlaying}, instructions {level.instrucoes.active}, speeds {level.Speeds()}, collider {level.freeMode.collider.enabled}");
-
+		Say($"6 free ride: narration {level.freeMode.audio.isPlaying}, instructions {level.instrucoes.active}, collider {level.freeMode.collider.enabled}", level);
 		level.Gaze(level.Get<OkButton>());
 		level.Run(2.6f);
 		level.Meet(level.passeio, level.freeMode);
-		Say($"7 OK: controls {level.controles.active}, instructions {level.instrucoes.active} after a second free-ride entry");
+		Say($"7 OK, free ride again: controls {level.controles.active}, instructions {level.instrucoes.active}", level);
 
-		var control = level.Get<AnimationControl>();
-		level.Gaze(control, "Backwards");
-		level.Run(1.1f);
-		var back = level.Speeds();
-		level.Gaze(control, "Forward");
-		level.Run(1.1f);
-		Say($"9 speeds {back} going back, {level.Speeds()} forward");
+		level.Gaze(level.Get<AnimationControl>(), "Backwards");
+		Say("9 back", level.Run(1.1f));
+		level.Gaze(level.Get<AnimationControl>(), "Forward");
+		Say("9 forward", level.Run(1.1f));
 
 		level.Gaze(level.Get<ResetButton>());
 		level = level.Run(2.6f);
-		Say($"8 reset: {level.name} afresh, tour plays {level.passeioRoot.animation.playing ?? "nothing"}");
+		Say($"8 reset: {level.name} afresh, plays {level.passeioRoot.animation.playing ?? "nothing"}", level);
 	}
 }

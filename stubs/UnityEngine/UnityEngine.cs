@@ -1,13 +1,12 @@
-// A plain stand-in for the Unity engine, which can't run here: only the members that src/ calls, and
-// the few fields that the host (example/) sets and reads. It holds state; it renders, plays and
-// simulates nothing.
+// A plain stand-in for the Unity engine: the members that src/ calls, holding state; it renders,
+// plays and simulates nothing.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine {
 	public class Object {
-		public virtual string name { get; set; }
+		public string name;
 		public bool destroyed;
 
 		public static void Destroy (Object obj){
@@ -39,7 +38,7 @@ namespace UnityEngine {
 		}
 
 		public T AddComponent<T> () where T : Component, new(){
-			var component = new T { gameObject = this };
+			var component = new T { gameObject = this, name = name };
 			components.Add(component);
 			return component;
 		}
@@ -48,7 +47,6 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject;
 
-		public override string name { get { return gameObject.name; } }
 		public Transform transform { get { return gameObject.transform; } }
 		public Collider collider { get { return gameObject.collider; } }
 		public AudioSource audio { get { return gameObject.audio; } }
@@ -64,8 +62,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public class Collider : Component {
-		public bool enabled = true;
+	public class Collider : Behaviour {
 	}
 
 	public struct Vector3 {
@@ -77,22 +74,16 @@ namespace UnityEngine {
 			this.y = y;
 			this.z = z;
 		}
-
-		public override string ToString (){
-			return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z);
-		}
 	}
 
 	public class Transform : Component {
 		public Vector3 position;
-		public Vector3 forward = new Vector3(0, 0, 1);
+		public Vector3 forward;
 
 		public void LookAt (Vector3 point){
 			float x = point.x - position.x, y = point.y - position.y, z = point.z - position.z;
 			var length = (float)Math.Sqrt(x*x + y*y + z*z);
-			if ( length > 0 ) {
-				forward = new Vector3(x/length, y/length, z/length);
-			}
+			forward = new Vector3(x/length, y/length, z/length);
 		}
 	}
 
