@@ -33,7 +33,7 @@ public class HotSpotAnimation : MonoBehaviour
 			else {
 				foreach(AnimationState state in passeio.animation) {
 					if ( state.speed > 0 ) {
-						state.speed -= 2*Time.deltaTime;
+						state.speed = Mathf.Max(0, state.speed - 2*Time.deltaTime);
 					}
 				}
 				if ( ambientSound.audio.volume > 0.1f ) {

@@ -22,12 +22,11 @@ public class HotSpotUI : MonoBehaviour
 	
 	
 	public void Update (){
-		// State 1 stays set, so the panel fades in only on the first narration and reruns the
-		// fade-out every silent frame.
 		if ( hotspot.audio.isPlaying == false ) {
 			if ( state == 1 ) {
 				image.CrossFadeAlpha(0, 2, false);
 				text.CrossFadeAlpha(0, 2, false);
+				state = 0;
 			}
 		}
 		else {

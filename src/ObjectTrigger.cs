@@ -17,6 +17,8 @@ public class ObjectTrigger : MonoBehaviour
 	
 	public void OnTriggerEnter (){
 		objeto.active = true;
+		exited = false;
+		i = 0;
 	}
 	
 	public void OnTriggerExit (){
@@ -27,8 +29,6 @@ public class ObjectTrigger : MonoBehaviour
 	public void Update (){
 		if ( exited == true ) {
 			i += Time.deltaTime;
-			// Hides the object three seconds after exit; a re-entry during that time does not
-			// cancel the countdown.
 			if ( i > 3 ) {
 				i = 0;
 				objeto.active = false;

@@ -22,17 +22,16 @@ public class StartApp : MonoBehaviour
 	
 	public void Update (){
 		i += Time.deltaTime;
-		// Each step fires only inside a 0.1 second window, so a frame longer than that skips it.
-		if ( i > 2 && i < 2.1f ) {
+		if ( i > 2 && i - Time.deltaTime <= 2 ) {
 			logo.CrossFadeAlpha(0, 1f, false);
 		}
 		else {
-			if ( i > 3 && i < 3.1f ) {
+			if ( i > 3 && i - Time.deltaTime <= 3 ) {
 				instructImage.CrossFadeAlpha(1, 1, false);
 				instructText.CrossFadeAlpha(1, 1, false);
 			}
 			else {
-				if ( i > 10 && i < 10.1f ) {
+				if ( i > 10 && i - Time.deltaTime <= 10 ) {
 					instructImage.CrossFadeAlpha(0, 1, false);
 					instructText.CrossFadeAlpha(0, 1, false);
 				}

@@ -133,6 +133,12 @@ namespace UnityEngine {
 		}
 	}
 
+	public static class Mathf {
+		public static float Max (float a, float b){
+			return Math.Max(a, b);
+		}
+	}
+
 	public static class Time {
 		public static float deltaTime;
 	}
