@@ -14,7 +14,7 @@ public class FreeRideMode : MonoBehaviour
 	
 	public void OnTriggerEnter ( Collider  other  ){
 		//stops the passeio animation and start the instructions
-		(passeio.GetComponent(typeof(HotSpotAnimation)) as HotSpotAnimation).enabled = false;
+		passeio.GetComponent<HotSpotAnimation>().enabled = false;
 		hotspots.active = false;
 		instrucoes.active = true;
 		foreach(AnimationState state in passeioRoot.animation) {

@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine {
 	public class Object {
@@ -24,17 +25,17 @@ namespace UnityEngine {
 			transform = AddComponent<Transform>();
 		}
 
-		public Renderer renderer { get { return GetComponent(typeof(Renderer)) as Renderer; } }
-		public Animation animation { get { return GetComponent(typeof(Animation)) as Animation; } }
-		public AudioSource audio { get { return GetComponent(typeof(AudioSource)) as AudioSource; } }
-		public Collider collider { get { return GetComponent(typeof(Collider)) as Collider; } }
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+		public Animation animation { get { return GetComponent<Animation>(); } }
+		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+		public Collider collider { get { return GetComponent<Collider>(); } }
 
 		public void SetActive (bool value){
 			active = value;
 		}
 
-		public Component GetComponent (Type type){
-			return components.Find(type.IsInstanceOfType);
+		public T GetComponent<T> () where T : Component {
+			return components.OfType<T>().FirstOrDefault();
 		}
 
 		public T AddComponent<T> () where T : Component, new(){
