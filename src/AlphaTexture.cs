@@ -38,9 +38,8 @@ public class AlphaTexture : MonoBehaviour {
 	public void Update (){
 		if ( state == 2 ) {
 			if ( mat1.color.a < 1 ) {
-				var alfa = mat1.color.a + 1*Time.deltaTime;
 				var col = mat1.color;
-				col.a = alfa;
+				col.a += Time.deltaTime;
 				mat1.color = col;
 			}
 		}
@@ -48,9 +47,8 @@ public class AlphaTexture : MonoBehaviour {
 			// Fades toward maxAlpha at one unit per second, so it can undershoot by one frame's
 			// step.
 			if ( mat1.color.a > maxAlpha ) {
-				var alfa = mat1.color.a - 1*Time.deltaTime;
 				var col = mat1.color;
-				col.a = alfa;
+				col.a -= Time.deltaTime;
 				mat1.color = col;
 			}
 		
